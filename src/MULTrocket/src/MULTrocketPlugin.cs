@@ -46,9 +46,9 @@ namespace MULTrocket
 
             fireProjectileInfo.damage *= MissileUtils.GetMoreMissileDamageMultiplier(missileCount);
 
-            var anglesToCheck = new float[] { ExtraRocketYawAngle, -15f };
+            var yawAngles = new float[] { ExtraRocketYawAngle, -15f };
 
-            foreach (float angle in anglesToCheck)
+            foreach (float angle in yawAngles)
             {
                 var extraRocket = fireProjectileInfo;
 

@@ -46,7 +46,7 @@ namespace MULTrocket
 
             fireProjectileInfo.damage *= MissileUtils.GetMoreMissileDamageMultiplier(missileCount);
 
-            var yawAngles = new float[] { ExtraRocketYawAngle, -15f };
+            var yawAngles = new float[] { ExtraRocketYawAngle, -ExtraRocketYawAngle };
 
             foreach (float angle in yawAngles)
             {

@@ -38,7 +38,7 @@ namespace MULTrocket
             orig(self, ref fireProjectileInfo);
 
             var inventory = self.characterBody ? self.characterBody.inventory : null;
-            int missileCount = inventory ? inventory.GetItemCountEffective(RoR2.DLC1Content.Items.MoreMissile) : 0;
+            int missileCount = inventory ? inventory.GetItemCountEffective(DLC1Content.Items.MoreMissile) : 0;
             if (missileCount <= 0)
             {
                 return;
